@@ -1,0 +1,116 @@
+// Las escenas del juego, hechas en codigo con solo los objetos que sus trabajos necesitan; el arte y los sonidos
+// son marcadores en blanco. The game's scenes, built in code; art and sounds are blank placeholders.
+using System;
+using System.Reflection;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Escenas
+{
+    public static void Menu()
+    {
+        GameObject camara = Camara(0, 0);
+        LvlMng lvl = camara.GetComponent<LvlMng>();
+        GameMotor motor = camara.GetComponent<GameMotor>();
+        Audio(Objeto("Musica", 0, 0), "musica", 60).gameObject.AddComponent<MuteMusic>();
+        Audio(Objeto("Sonido", 0, 0), "clic", 0.2f).gameObject.AddComponent<MuteSound>();
+        Transform canvas = Objeto("Canvas", 0, 0).transform;
+        Transform principal = Objeto("Principal", 0, 0, canvas).transform;
+        Transform opciones = Objeto("Opciones", 0, 0, canvas).transform;
+        opciones.gameObject.SetActive(false);
+        Boton("Jugar", principal, () => lvl.sceneChange(1));
+        Cambio("Opciones", principal, opciones);
+        Boton("Salir", principal, lvl.salir);
+        Ajuste("Music", opciones, motor.changeMusic);
+        Ajuste("Sound", opciones, motor.changeSound);
+        Cambio("Volver", opciones, principal);
+        Texto("Muertes", canvas, "").gameObject.AddComponent<DeathCount>();
+    }
+
+    public static void Nivel1()
+    {
+    }
+
+    public static void Nivel2()
+    {
+    }
+
+    public static void Fin()
+    {
+        LvlMng lvl = Camara(0, 0).GetComponent<LvlMng>();
+        Transform canvas = Objeto("Canvas", 0, 0).transform;
+        Texto("Muertes", canvas, "").gameObject.AddComponent<DeathCount>();
+        Boton("Menu", canvas, () => lvl.sceneChange("Menu"));
+    }
+
+    // Un objeto en su posicion local. An object at its local position.
+    static GameObject Objeto(string nombre, float x, float y, Transform padre = null, string tag = "Untagged")
+    {
+        var go = new GameObject(nombre) { tag = tag };
+        go.transform.SetParent(padre, false);
+        go.transform.localPosition = new Vector3(x, y);
+        return go;
+    }
+
+    // Un componente con sus valores del Inspector, como los pone la carga de la escena.
+    // A component with its Inspector values, set as scene loading sets them.
+    static T Con<T>(GameObject go, params (string campo, object valor)[] valores) where T : Component, new()
+    {
+        T c = go.AddComponent<T>();
+        foreach (var (campo, valor) in valores)
+        {
+            typeof(T).GetField(campo, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(c, valor);
+        }
+        return c;
+    }
+
+    static GameObject Camara(float x, float y)
+    {
+        GameObject camara = Objeto("Main Camera", x, y, null, "MainCamera");
+        camara.transform.localPosition = new Vector3(x, y, -10);
+        camara.AddComponent<Camera>();
+        camara.AddComponent<GameMotor>();
+        camara.AddComponent<LvlMng>();
+        return camara;
+    }
+
+    static AudioSource Audio(GameObject go, string clip, float duracion)
+    {
+        AudioSource audio = go.AddComponent<AudioSource>();
+        audio.clip = new AudioClip { name = clip, length = duracion };
+        return audio;
+    }
+
+    static TextMeshProUGUI Texto(string nombre, Transform padre, string texto)
+    {
+        TextMeshProUGUI t = Objeto(nombre, 0, 0, padre).AddComponent<TextMeshProUGUI>();
+        t.text = texto;
+        return t;
+    }
+
+    static Button Boton(string nombre, Transform padre, params Action[] alClic)
+    {
+        Button boton = Objeto(nombre, 0, 0, padre).AddComponent<Button>();
+        Array.ForEach(alClic, boton.onClick.AddListener);
+        return boton;
+    }
+
+    // Un boton cuyo UISounds cambia el panel padre por el tio. A button whose UISounds swaps padre for tio.
+    static UISounds Cambio(string nombre, Transform padre, Transform tio)
+    {
+        Button boton = Boton(nombre, padre);
+        UISounds ui = Con<UISounds>(boton.gameObject, ("padre", padre), ("tio", tio));
+        boton.onClick.AddListener(ui.changeUI);
+        return ui;
+    }
+
+    // Un boton de ajuste: cambia lo guardado y Check pone su sprite. A setting's button and its sprite.
+    static void Ajuste(string nombre, Transform padre, Action cambiar)
+    {
+        Button boton = Boton(nombre, padre, cambiar);
+        boton.gameObject.AddComponent<Image>();
+        Check check = Con<Check>(boton.gameObject, ("Ia", new Sprite { name = nombre + "On" }), ("Ib", new Sprite { name = nombre + "Off" }));
+        boton.onClick.AddListener(check.check);
+    }
+}
