@@ -28,8 +28,44 @@ public static class Escenas
         Texto("Muertes", canvas, "").gameObject.AddComponent<DeathCount>();
     }
 
+    // El nivel del Jugador: de izquierda a derecha pared, jugador, monedas, Gumba, meta y pared.
+    // The Jugador's level: wall, player, coins, Gumba, goal and wall from left to right.
     public static void Nivel1()
     {
+        GameMotor motor = Camara(0, 1).GetComponent<GameMotor>();
+        GameObject jugador = Cuerpo(Objeto("Player", 0, 1, null, "Player"), "jugador");
+        Con<Jugador>(jugador, ("velocidad", 300));
+        jugador.AddComponent<JugadorAnimations>();
+        Audio(jugador, "salto", 0.3f);
+        Bloque("Suelo", 8, -0.5f, 24, 1);
+        Bloque("ParedIzq", -3.5f, 5, 1, 10);
+        Bloque("ParedDer", 19.5f, 5, 1, 10);
+        // Las monedas a la altura de la cabeza: se cogen al pasar por debajo. Coins at head height.
+        foreach (var (nombre, x) in new[] { ("Moneda1", 3f), ("Moneda2", 5f) })
+        {
+            GameObject moneda = Bloque(nombre, x, 1.25f, 0.5f, 0.5f, true);
+            moneda.AddComponent<SpriteRenderer>().sprite = new Sprite { name = "moneda" };
+            Audio(moneda, "moneda", 0.5f);
+            moneda.AddComponent<Coin>();
+        }
+        GameObject gumba = Cuerpo(Objeto("Gumba", 11, 0.5f), "gumba");
+        Con<GumbaMove>(gumba, ("x", -1f));
+        gumba.AddComponent<ParticleSystem>();
+        Bloque("meta", 17, 2, 1, 2, true);
+        Transform canvas = Objeto("Canvas", 0, 0, Objeto("GUI", 0, 0).transform).transform;
+        Transform inGame = Objeto("InGame", 0, 0, canvas).transform;
+        Texto("TVidas", inGame, "");
+        Texto("TPuntos", inGame, "Puntos: 0");
+        Boton("Pausa", inGame, motor.pause);
+        foreach (string nombre in new[] { "BLeft", "BRight", "BRun", "BJump" })
+        {
+            Objeto(nombre, 0, 0, inGame).AddComponent<GUIControls>();
+        }
+        Transform pausa = Objeto("pause", 0, 0, canvas).transform;
+        pausa.gameObject.SetActive(false);
+        Texto("LPuntos", pausa, "");
+        UISounds continuar = Cambio("Continuar", pausa, inGame);
+        continuar.GetComponent<Button>().onClick.AddListener(continuar.continuar);
     }
 
     public static void Nivel2()
@@ -63,6 +99,26 @@ public static class Escenas
             typeof(T).GetField(campo, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(c, valor);
         }
         return c;
+    }
+
+    // Un bloque con su caja, solido o trigger. A block with its box, solid or a trigger.
+    static GameObject Bloque(string nombre, float x, float y, float ancho, float alto, bool trigger = false, string tag = "Untagged")
+    {
+        GameObject bloque = Objeto(nombre, x, y, null, tag);
+        BoxCollider2D caja = bloque.AddComponent<BoxCollider2D>();
+        caja.size = new Vector2(ancho, alto);
+        caja.isTrigger = trigger;
+        return bloque;
+    }
+
+    // Un personaje de 1x1 con fisica, sprite y Animator. A 1x1 character with a body, a sprite and an Animator.
+    static GameObject Cuerpo(GameObject go, string sprite)
+    {
+        go.AddComponent<Rigidbody2D>();
+        go.AddComponent<BoxCollider2D>();
+        go.AddComponent<SpriteRenderer>().sprite = new Sprite { name = sprite };
+        go.AddComponent<Animator>();
+        return go;
     }
 
     static GameObject Camara(float x, float y)

@@ -40,9 +40,11 @@ public class GameMotor : MonoBehaviour
     {
         // Pauses physics and scaled timers while the panel n is shown.
         Time.timeScale = 0;
-        GameObject.Find("GUI/Canvas/InGame").SetActive(false);
+        // The panel is hidden until now, and GameObject.Find only finds active objects: it is shown through the
+        // Canvas first, and InGame is hidden after its score is read.
+        GameObject.Find("GUI/Canvas").transform.Find(n).gameObject.SetActive(true);
         GameObject.Find("GUI/Canvas/"+n+"/LPuntos").GetComponent<TextMeshProUGUI>().text = GameObject.Find("GUI/Canvas/InGame/TPuntos").GetComponent<TextMeshProUGUI>().text;
-        GameObject.Find("GUI/Canvas/" + n).SetActive(true);
+        GameObject.Find("GUI/Canvas/InGame").SetActive(false);
     }
 
     public void changeMusic()

@@ -141,8 +141,8 @@ public class Jugador : MonoBehaviour
             }
            
         }
-        // Once the player stops rising, holding the key cannot start a new jump this frame.
-        if (rbc.velocity.y <= 0.1f)
+        // While the player falls, holding the key cannot start a new jump; landing (grounded) enables it again.
+        if (rbc.velocity.y < 0)
         {
             jump = false;
         }
