@@ -68,8 +68,44 @@ public static class Escenas
         continuar.GetComponent<Button>().onClick.AddListener(continuar.continuar);
     }
 
+    // El nivel de PlayerMove. A la izquierda: pocion, puente, trampa y pared, con el monstruo y el generador detras;
+    // a la derecha: pinchos y el escalon del tirador. Pocion y trampa se tocan por debajo.
+    // The PlayerMove level: potion, bridge, trap and wall to the left; spikes and the shooter's step to the right.
     public static void Nivel2()
     {
+        Camara(0, 1);
+        GameObject jugador = Cuerpo(Objeto("Player", 0, 1, null, "Player"), "jugador");
+        Con<PlayerMove>(jugador, ("velocidad", 5));
+        jugador.AddComponent<PjLifes>();
+        jugador.AddComponent<Animations>();
+        Objeto("DParticles", 0, 0, jugador.transform).AddComponent<ParticleSystem>();
+        Bloque("Suelo", 5, -0.5f, 30, 1);
+        Bloque("ParedIzq", -6.5f, 5, 1, 10);
+        Bloque("ParedDer", 15.5f, 5, 1, 10);
+        Bloque("Pocion", -1.5f, 1.2f, 0.4f, 0.4f, true).AddComponent<Pocion>();
+        Bloque("Puente", -3, -0.25f, 1, 0.5f, true).AddComponent<TrapLock>();
+        Bloque("Trampa", -4.5f, 1.5f, 0.4f, 0.4f, true, "Trap");
+        Objeto("Monstruo", -8, 0.5f).AddComponent<MonsterMove>();
+        GameObject monstruo = Objeto("Monstruo", 0, 0);
+        monstruo.AddComponent<MonsterMove>();
+        Host.MakePrefab(monstruo);
+        Con<EnemySpawn>(Objeto("Generador", -9, 0.5f), ("enemy", monstruo));
+        Bloque("Pinchos", 5.5f, 1.5f, 0.6f, 0.4f).AddComponent<DeadlyTouch>();
+        Bloque("Escalon", 11.5f, 0.25f, 7, 0.5f);
+        // El disparo sale a la altura de la cabeza de quien esta en el escalon. Shots fly at head height on the step.
+        GameObject tirador = Bloque("Tirador", 12, 1, 1, 1);
+        Objeto("ShotPoint", -0.8f, 0.2f, tirador.transform);
+        GameObject disparo = Bloque("Disparo", -1, 0.2f, 0.4f, 0.2f, false, "Shoot");
+        disparo.AddComponent<ShootMove>();
+        Host.MakePrefab(disparo);
+        Con<ShootGuy>(tirador, ("disparo", disparo), ("izquierda", true));
+        Transform canvas = Objeto("Canvas", 0, 0).transform;
+        for (int i = 1; i <= 3; i++)
+        {
+            GameObject vida = Objeto("Vida" + i, 0, 0, canvas);
+            vida.AddComponent<Image>().sprite = new Sprite { name = "vida" };
+            Con<CambiaVidas>(vida, ("vidas", i));
+        }
     }
 
     public static void Fin()
