@@ -63,7 +63,7 @@ namespace UnityEngine.Events
     {
         readonly List<Action> listeners = new List<Action>();
         public void AddListener(Action call) => listeners.Add(call);
-        public void Invoke() => listeners.ForEach(Host.Call);
+        public void Invoke() => listeners.ForEach(call => Host.Call(call));
     }
 }
 

@@ -78,12 +78,12 @@ namespace UnityEngine
             }
             if (m != null)
             {
-                Call(() => m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { arg }));
+                Call(() => m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { arg }), $" ({m.DeclaringType.Name}.{message})");
             }
         }
 
         // An exception is written as one line, as the console logs it (repeats collapsed), and the frame goes on.
-        internal static void Call(Action action)
+        internal static void Call(Action action, string where = "")
         {
             try
             {
@@ -92,7 +92,7 @@ namespace UnityEngine
             catch (Exception e)
             {
                 e = e is TargetInvocationException t ? t.InnerException : e;
-                string line = e.GetType().Name + ": " + e.Message;
+                string line = e.GetType().Name + ": " + e.Message + where;
                 if (errors.Add(line))
                 {
                     Log(line);
