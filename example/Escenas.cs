@@ -69,11 +69,13 @@ public static class Escenas
     }
 
     // El nivel de PlayerMove. A la izquierda: pocion, puente, trampa y pared, con el monstruo y el generador detras;
-    // a la derecha: pinchos y el escalon del tirador. Pocion y trampa se tocan por debajo.
-    // The PlayerMove level: potion, bridge, trap and wall to the left; spikes and the shooter's step to the right.
+    // a la derecha: guias, pinchos y el escalon del tirador. Pocion, guias y trampa se tocan por debajo.
+    // The PlayerMove level: potion, bridge, trap and wall to the left; guides, spikes and the shooter's step to the right.
     public static void Nivel2()
     {
-        Camara(0, 1);
+        GameObject camara = Camara(0, 1);
+        camara.AddComponent<Rigidbody2D>().gravityScale = 0;
+        camara.AddComponent<CameraMove>();
         GameObject jugador = Cuerpo(Objeto("Player", 0, 1, null, "Player"), "jugador");
         Con<PlayerMove>(jugador, ("velocidad", 5));
         jugador.AddComponent<PjLifes>();
@@ -106,6 +108,28 @@ public static class Escenas
             vida.AddComponent<Image>().sprite = new Sprite { name = "vida" };
             Con<CambiaVidas>(vida, ("vidas", i));
         }
+        // Fondos, nubes y lampara. Scenery: parallax layers, clouds and the lamp.
+        Con<Parallax>(Objeto("Fondo1", 0, 2, null, "Parallax"), ("velocity", 0.5f));
+        Con<Parallax>(Objeto("Fondo2", 0, 2, null, "Parallax"), ("velocity", 1f));
+        Transform nubes = Objeto("Nubes", 0, 6).transform;
+        Objeto("Nube1", 5, 0, nubes).AddComponent<NubesParallax>();
+        Objeto("Nube2", -24, 1, nubes).AddComponent<NubesParallax>();
+        Objeto("Lampara", 3, 4).AddComponent<SpriteMask>().gameObject.AddComponent<Lampara>();
+        // La pluma y las guias, creadas fuera de su orden. The feather and the guides, made out of their order.
+        Objeto("Win", 0, 0, Objeto("PlumaGuia", 0, 3).AddComponent<MovimientoPluma>().transform).AddComponent<ParticleSystem>();
+        foreach (var (numero, x) in new[] { (3, 4.5f), (1, 1.5f), (2, 3f) })
+        {
+            Con<GuiasIndex>(Bloque("Guia" + numero, x, 1.2f, 0.4f, 0.4f, true, "Guias"), ("number", numero));
+        }
+        // El menu de pausa de Tab y Escape. The pause menu of Tab and Escape.
+        Transform papiro = Objeto("Papiro", 0, 0, canvas).transform;
+        papiro.gameObject.SetActive(false);
+        Transform pausa = Objeto("Pause", 0, 0, papiro).transform;
+        Transform opciones = Objeto("Options", 0, 0, papiro).transform;
+        opciones.gameObject.SetActive(false);
+        Cambio("Opciones", pausa, opciones);
+        Cambio("Volver", opciones, pausa);
+        Con<PlayableGUI>(canvas.gameObject, ("GUI", papiro.gameObject));
     }
 
     public static void Fin()

@@ -10,7 +10,7 @@ public class MovimientoPluma : MonoBehaviour
     void Start()
     {
         guias = GameObject.FindGameObjectsWithTag("Guias");
-        ordenar(guias);//Se ordenan del mas grande al mas pequeño
+        ordenar(guias);//Se ordenan por su numero, del mas pequeño al mas grande
         flag = false;//este indica que ya completa el la pluma tiene todas las guias
         pos = 0;//Indica cual es la guia actual
         crono = 0;//La cuenta para cambiar a la siguiente escena
@@ -37,7 +37,7 @@ public class MovimientoPluma : MonoBehaviour
                 }
             }
         }
-        else if(pos> guias.Length)//en cambio si la pluma ya tiene todas las guias entonces se ejecutará este
+        else if(pos>= guias.Length)//en cambio si la pluma ya tiene todas las guias entonces se ejecutará este
         {
             if (flag)
             {
@@ -55,7 +55,7 @@ public class MovimientoPluma : MonoBehaviour
     public void sumar()
     {
         pos++;
-        if(pos > guias.Length)//Si la pos indica que todas ya están recolectadas
+        if(pos >= guias.Length)//Si la pos indica que todas ya están recolectadas
         {
             // Needs a child named Win with a ParticleSystem.
             transform.Find("Win").GetComponent<ParticleSystem>().Play();//Se reproducen los efectos de victoria
@@ -64,20 +64,17 @@ public class MovimientoPluma : MonoBehaviour
         }
     }
 
-    //Se intenta ordenar las guias segun su numero
+    //Se ordenan las guias segun su numero
     private void ordenar(GameObject[] list)
     {
-        int p = 0;//se tiene una variable temporal por si es necesario regresar al punto inicial o uno anterior
-        GameObject[] lister = new GameObject[3];//sea crea otra lista para hacer las posiciones ordenadas
+        int p = 0;//la posicion ordenada de cada guia
+        GameObject[] lister = new GameObject[list.Length];//sea crea otra lista para hacer las posiciones ordenadas
         for (int i = 0; i < list.Length; i++)//Se recorre la lista inicial
         {
             list[i].TryGetComponent<GuiasIndex>(out GuiasIndex index);//Se obtieene el valor que indica que guia es int de la lista
-            if(index.number > p)//si es mayor que el valor inicial o el temporal incial
-            {
-                lister[p] = list[i];//la lista ordenada toma la poscición de la lista temporal o inicial
-                p++;//las posiciones de la lista aumentan de uno en uno
-            }
+            p = index.number - 1;//la guia 1 va primero
+            lister[p] = list[i];//la lista ordenada toma la poscición que indica su numero
         }
-        list = lister;
+        lister.CopyTo(list, 0);//se copia sobre la lista recibida, que es la de guias
     }
 }

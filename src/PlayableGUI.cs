@@ -18,12 +18,13 @@ public class PlayableGUI : MonoBehaviour
                 Time.timeScale = 0;
                 GUI.SetActive(true);
                 // Si el menu de pause no esta activo se activa y se oculta el de Options, sino generaria bugs el juego al reanudarse
-                if (!GameObject.Find("Canvas/Papiro/Pause").activeSelf)
+                // Se buscan dentro de GUI porque GameObject.Find no encuentra los objetos ocultos
+                if (!GUI.transform.Find("Pause").gameObject.activeSelf)
                 {
-                    GameObject.Find("Canvas/Papiro/Pause").SetActive(true);
-                    if (GameObject.Find("Canvas/Papiro/Options").activeSelf)
+                    GUI.transform.Find("Pause").gameObject.SetActive(true);
+                    if (GUI.transform.Find("Options").gameObject.activeSelf)
                     {
-                        GameObject.Find("Canvas/Papiro/Options").SetActive(false);
+                        GUI.transform.Find("Options").gameObject.SetActive(false);
                     }
                 }
             }
