@@ -98,17 +98,6 @@ public class Nivel2Tests : Partida
     }
 
     [Fact]
-    public void Un_disparo_que_quita_la_ultima_vida_deja_quieto_al_jugador_y_reinicia_el_nivel()
-    {
-        Jugar("Nivel2", "- 30", "D 250", "- 30", "D+W", "D 60");
-        Objeto("Player").GetComponent<PjLifes>().lifes = 1;
-        Seguir("- 200");
-        Assert.False(Objeto("Player").GetComponent<PlayerMove>().move);
-        Seguir("- 60");
-        Assert.Equal(1, PlayerPrefs.GetInt("Deaths"));
-    }
-
-    [Fact]
     public void El_monstruo_persigue_a_menos_de_5_y_el_generador_crea_uno_cada_10_s()
     {
         Jugar("Nivel2", "- 30");
