@@ -11,6 +11,7 @@ public class Jugador : MonoBehaviour
     bool saltando;//es un bool para comprobar si se está sltando.
     bool doublejump;//Desactiva o activa el doble salto.
     bool jump;//Desactiva o activa el salto mientras se cae.
+    float ritmo;//Temporizador del cambio entre la velocidad normal y la rapida.
     float trotar;//Mientras no se ejecuta el timpo para cambiar la velocidad si esta en false no se reinicia el tiempo para que se vueva la velocidad normal.
     bool rapid;//Indica que se ejecutó la velocidad rapida para dejar de hacerlo.
     [SerializeField] [Range(1, 4)] float JumpPower;//Valor de la potencia del salto
@@ -47,11 +48,15 @@ public class Jugador : MonoBehaviour
         TryGetComponent<Rigidbody2D>(out Rigidbody2D rbc);//se obtienen los componentes de Rigidbody y el sprite Renderer para modificar la fisica
         TryGetComponent<SpriteRenderer>(out SpriteRenderer sprite);//y girar el sprite del player respectivamente.
 
-        // The keyboard axis is read only while A or D is held. Otherwise x keeps the value set by
-        // the touch buttons.
+        // The keyboard axis is read while A or D is held, and releasing them stops the player.
+        // Otherwise x keeps the value set by the touch buttons.
         if (Input.GetKey(KeyCode.A) || Input.GetKey(KeyCode.D))//Teclas a y d mueven al jugador, se utiliza la x del input
         {
             x = Input.GetAxisRaw("Horizontal");//por comodidad, podría ponerse en esa posiciond e abajo sin ningún problema.
+        }
+        else if (Input.GetKeyUp(KeyCode.A) || Input.GetKeyUp(KeyCode.D))//Al soltar a o d el jugador se detiene.
+        {
+            x = 0;
         }
         if (x != 0)
         {
@@ -62,12 +67,12 @@ public class Jugador : MonoBehaviour
             }
             else
             {
-                n = 1;//Si no, la velocidad solamente es velociodadxdeltatiempoparaquenoseaatonometrica.
+                n = 1;//Si no, la velocidad es la normal, la misma a cualquier fps.
             }
 
-            // Example: velocidad 300 at 60 fps gives 300/60/1.5 ≈ 3.3. Shift multiplies by 1.25
-            // and the rapid phase by 1.4, up to 1.75 times.
-            rbc.velocity = new Vector2(x * (rapid ? velocidad * 1.4f : velocidad) * n *Time.deltaTime /1.5f, rbc.velocity.y);//El calculo de la velocidad, la multiplica x lo que se precionó, x la velocidad.
+            // Example: velocidad 300 gives 300/60/1.5 ≈ 3.3 units per second at any frame rate.
+            // Shift multiplies by 1.25 and the rapid phase by 1.4, up to 1.75 times.
+            rbc.velocity = new Vector2(x * (rapid ? velocidad * 1.4f : velocidad) * n / 60f /1.5f, rbc.velocity.y);//El calculo de la velocidad, la multiplica x lo que se precionó, x la velocidad.
             sprite.flipX = x < 0 ? true : false;//si x es diferente de 0, flipx en en true si x es igual a -1.
             // With a wall directly ahead, horizontal speed is zeroed so the player does not stick
             // to it.
@@ -160,23 +165,23 @@ public class Jugador : MonoBehaviour
             }
         }
         // Alternates between normal speed for trotar (0.5 s) and the 1.4 times speed for crono
-        // (0.3 s). It uses the same tempo as the jump window.
+        // (0.3 s). It has its own timer, ritmo, so the jump window's tempo is left alone.
         if (!rapid)
         {
-            tempo += Time.deltaTime;
-            if (tempo >= trotar)
+            ritmo += Time.deltaTime;
+            if (ritmo >= trotar)
             {
                 rapid = true;
-                tempo = 0;
+                ritmo = 0;
             }
         }
         else if (rapid)
         {
-            tempo += Time.deltaTime;
-            if (tempo >= crono)
+            ritmo += Time.deltaTime;
+            if (ritmo >= crono)
             {
                 rapid = false;
-                tempo = 0;
+                ritmo = 0;
             }
         }
 

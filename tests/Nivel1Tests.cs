@@ -11,6 +11,8 @@ public class Nivel1Tests : Partida
         float caminando = Velocidad("Player").x;
         Assert.True(Posicion("Player").x > 0.5f);
         Assert.False(Objeto("Player").GetComponent<SpriteRenderer>().flipX);
+        Seguir("- 60");
+        Assert.Equal(0, Velocidad("Player").x);
         Jugar("Nivel1", "- 30", "D+LeftShift 20");
         Assert.InRange(Velocidad("Player").x, caminando * 1.2f, caminando * 1.3f);
         Seguir("A 90");
@@ -34,12 +36,14 @@ public class Nivel1Tests : Partida
     [Fact]
     public void El_segundo_salto_mas_fuerte_solo_entra_en_su_ventana_tras_caer()
     {
-        // Cae al frame 137 del salto. It lands on frame 137.
-        Jugar("Nivel1", "- 30", "Space", "- 106", "Space");
+        // Cae al frame 167 del salto; la ventana va de 0.1 a 0.3 s despues. It lands on frame 167.
+        Jugar("Nivel1", "- 60", "Space", "- 106", "Space");
         Assert.Equal(0, Velocidad("Player").y);
         Seguir("- 4", "Space");
+        Assert.Equal(0, Velocidad("Player").y);
+        Seguir("- 3", "Space");
         Assert.True(Velocidad("Player").y > 10);
-        Jugar("Nivel1", "- 30", "Space", "- 146", "Space");
+        Jugar("Nivel1", "- 60", "Space", "- 146", "Space");
         Assert.InRange(Velocidad("Player").y, 8, 9);
     }
 

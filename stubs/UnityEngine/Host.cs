@@ -160,6 +160,7 @@ namespace UnityEngine
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => held.Contains(key) && !before.Contains(key);
+        public static bool GetKeyUp(KeyCode key) => !held.Contains(key) && before.Contains(key);
         // "Horizontal", the only axis: A and D or the arrows, as -1, 0 or 1.
         public static float GetAxisRaw(string axis) => (GetKey(KeyCode.D) || GetKey(KeyCode.RightArrow) ? 1 : 0) - (GetKey(KeyCode.A) || GetKey(KeyCode.LeftArrow) ? 1 : 0);
         public static float GetAxis(string axis) => GetAxisRaw(axis);
