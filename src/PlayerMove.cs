@@ -36,9 +36,9 @@ public class PlayerMove : MonoBehaviour
             if (x != 0)
             {
                 GetComponent<SpriteRenderer>().flipX = (x < 0) ? true : false;
-                // Example: x = 1, velocidad 5, 60 fps gives 100 * 0.0167 ≈ 1.67 units per second;
-                // the speed depends on frame rate.
-                rb.velocity = new Vector2((x * velocidad * 20) * Time.deltaTime, rb.velocity.y);
+                // Example: x = 1, velocidad 5 gives 100 / 60 ≈ 1.67 units per second at any frame
+                // rate.
+                rb.velocity = new Vector2((x * velocidad * 20) / 60f, rb.velocity.y);
                 // Se comprueba si el jugador esta pegado a una pared
                 if (walled(Vector2.right * ((x > 0) ? 1 : -1)))
                 {
@@ -101,7 +101,7 @@ public class PlayerMove : MonoBehaviour
             gameObject.TryGetComponent<Rigidbody2D>(out Rigidbody2D rb);
             rb.velocity = Vector2.zero;
             // Movimiento macabro que expulsa al personaje del juego con una fuerza de 10, recibe colision y lo arrastra hacia arriba
-            rb.AddForce(new Vector2(0, 1f * velocidad * 10 * rb.mass * (Time.deltaTime * 2)), ForceMode2D.Impulse);
+            rb.AddForce(new Vector2(0, 1f * velocidad * 10 * rb.mass * (2 / 60f)), ForceMode2D.Impulse);
             gameObject.TryGetComponent<Collider2D>(out Collider2D area);
             // Removing the collider lets the body fall through the scene after the upward push.
             Destroy(area, 0.01f);
@@ -119,7 +119,7 @@ public class PlayerMove : MonoBehaviour
             gameObject.TryGetComponent<Rigidbody2D>(out Rigidbody2D rb);
             rb.velocity = Vector2.zero;
             // Movimiento macabro que expulsa al personaje del juego con una fuerza de 10, recibe colision y lo arrastra hacia arriba
-            rb.AddForce(new Vector2(0, 1f * velocidad * 10 * rb.mass * (Time.deltaTime * 2)), ForceMode2D.Impulse);
+            rb.AddForce(new Vector2(0, 1f * velocidad * 10 * rb.mass * (2 / 60f)), ForceMode2D.Impulse);
         }
     }
 
