@@ -62,14 +62,20 @@ public class CameraMove : MonoBehaviour
             parallax(0);
         }
 
+        // Vertically the same: the player's speed, up above the screen and down below its lower
+        // third, keeping the horizontal speed set above, and stopped back inside the band.
         if (pp.position.y > area.y)
         {
             v = prb.velocity.y >= 0 ? prb.velocity.y : prb.velocity.y * -1;
-            rbc.velocity = Vector2.up * v * Time.deltaTime;
+            rbc.velocity = new Vector2(rbc.velocity.x, v);
         }else if (pp.position.y < area2.y)
         {
             v = prb.velocity.y >= 0 ? prb.velocity.y : prb.velocity.y * -1;
-            rbc.velocity = Vector2.down * v * Time.deltaTime;
+            rbc.velocity = new Vector2(rbc.velocity.x, -v);
+        }
+        else if (rbc.velocity.y > 0 || rbc.velocity.y < 0)
+        {
+            rbc.velocity = new Vector2(rbc.velocity.x, 0);
         }
     }
 
