@@ -18,8 +18,8 @@ public class MonsterMove : MonoBehaviour
     private void Update()
     {
         GameObject player = GameObject.FindGameObjectWithTag("Player");
-        // Si el enemigo esta a menos de 5 unidades del player, se moveran hacia el
-        if (Vector2.Distance(this.transform.position, player.transform.position) < 5f)
+        // Si el enemigo esta a menos de 5 unidades del player, se moveran hacia el; sin player se quedan quietos
+        if (player != null && Vector2.Distance(this.transform.position, player.transform.position) < 5f)
         {
             // Speed grows with distance: at 4 units away the enemy moves 4 units per second,
             // slowing as it closes in.

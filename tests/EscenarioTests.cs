@@ -18,6 +18,7 @@ public class EscenarioTests : Partida
         Assert.Null(Objeto("Player"));
         Seguir("- 200");
         Assert.Equal("Nivel2", Escena);
+        Assert.DoesNotContain("Exception", salida.ToString());
         Seguir("- 40");
         Assert.Equal("Fin", Escena);
     }
@@ -58,6 +59,9 @@ public class EscenarioTests : Partida
         }
         Assert.InRange(minimo, 0, 0.002f);
         Assert.InRange(maximo, 0.099f, 0.102f);
+        // Cae por la trampa y la camara baja con el. Falling through the trap, the camera goes down with it.
+        Jugar("Nivel2", "- 30", "A 150", "A+W", "A 90");
+        Assert.True(Posicion("Main Camera").y < -1);
     }
 
     [Fact]
