@@ -20,6 +20,7 @@ public class Coin : MonoBehaviour
             // The sprite goes first so the coin vanishes at once while its sound still plays.
             Destroy(gameObject.GetComponent<SpriteRenderer>(), 0.02f);
             speaker.Play();
+            Destroy(gameObject.GetComponent<Collider2D>());//Sin su collider no se vuelve a tomar mientras suena.
             // The object lives for the clip length plus 0.01 s, so the sound is not cut off.
             Destroy(gameObject, speaker.clip.length + 0.01f);
             //Mientras tanto la moneda sigue allí mientras suena y va a ser destruida en una cierta cantidad de tiempo

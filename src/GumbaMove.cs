@@ -52,7 +52,7 @@ public class GumbaMove : MonoBehaviour
             // stuck and gets a small upward push.
             if (pos1 == pos2)
             {
-                rb.velocity = new Vector3(rb.velocity.y, rb.velocity.y + 0.5f);
+                rb.velocity = new Vector3(rb.velocity.x, rb.velocity.y + 0.5f);
             }
             if (tempo >= 0.5f)
             {

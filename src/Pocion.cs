@@ -4,9 +4,9 @@ public class Pocion : MonoBehaviour
 {
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        // Any trigger contact runs this check. At 3 lives the potion is not used and stays in
+        // Only the player's touch runs this check. At 3 lives the potion is not used and stays in
         // place.
-        if (GameObject.FindGameObjectWithTag("Player").GetComponent<PjLifes>().lifes < 3)//si el numero de vidas ddel jugador es menor
+        if (collision.CompareTag("Player") && GameObject.FindGameObjectWithTag("Player").GetComponent<PjLifes>().lifes < 3)//si el numero de vidas ddel jugador es menor
         {
             GameObject.FindGameObjectWithTag("Player").GetComponent<PjLifes>().sumarVida();//sumale vida al jugador
             Destroy(gameObject, 0.01f);//y la pocion si destruye

@@ -32,6 +32,6 @@ public class ShootGuy : MonoBehaviour
         // This writes the direction onto the prefab itself, so every later copy inherits it until
         // it is changed again.
         Direccion.direccion = izquierda ? -1 : 1;
-        Instantiate(disparo, transform);
+        Instantiate(disparo, shootPoint, Quaternion.identity);
     }
 }
