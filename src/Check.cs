@@ -11,10 +11,8 @@ public class Check : MonoBehaviour
 
     public void check()
     {
-        var a = transform.gameObject;
-
         // The object's own name is the PlayerPrefs key. A value of 1 shows Ib and anything else
         // shows Ia. Call check again after toggling.
-        a.GetComponent<Image>().sprite = PlayerPrefs.GetInt(name) == 1 ? Ib : Ia;
+        GetComponent<Image>().sprite = PlayerPrefs.GetInt(name) == 1 ? Ib : Ia;
     }
 }

@@ -31,7 +31,7 @@ public class PjLifes : MonoBehaviour
 
         if (flag)
         {
-            _ = gameObject.TryGetComponent<PlayerMove>(out PlayerMove player);
+            gameObject.TryGetComponent<PlayerMove>(out PlayerMove player);
             player.move = false;
             crono += Time.deltaTime;
             GetComponent<SpriteRenderer>().enabled = false;

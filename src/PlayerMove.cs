@@ -28,7 +28,7 @@ public class PlayerMove : MonoBehaviour
     {
         if (move)
         {
-            _ = gameObject.TryGetComponent<Rigidbody2D>(out Rigidbody2D rb);
+            gameObject.TryGetComponent<Rigidbody2D>(out Rigidbody2D rb);
             x = Input.GetAxis("Horizontal");
             // GetKeyDown is true for one frame only, so holding a key gives a single jump.
             y = (Input.GetKeyDown(KeyCode.W) || Input.GetKeyDown(KeyCode.Space) || Input.GetKeyDown(KeyCode.UpArrow)) ? 1 : 0;
@@ -72,7 +72,7 @@ public class PlayerMove : MonoBehaviour
         else
         {
             // Comprobacion para que el jugador se pueda mover maximo un segundo despeus de recibir impacto de enemigo/peligro
-            _ = gameObject.TryGetComponent<PjLifes>(out PjLifes vidas);
+            gameObject.TryGetComponent<PjLifes>(out PjLifes vidas);
             // Recovery only happens while lives remain, so a dead player stays frozen.
             if (vidas.lifes > 0)
             {
@@ -95,7 +95,7 @@ public class PlayerMove : MonoBehaviour
         {
             x = 0;
             y = 0;
-            _ = gameObject.TryGetComponent<PjLifes>(out PjLifes vidas);
+            gameObject.TryGetComponent<PjLifes>(out PjLifes vidas);
             vidas.lifes = 0;
             move = false;
             gameObject.TryGetComponent<Rigidbody2D>(out Rigidbody2D rb);

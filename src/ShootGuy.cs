@@ -27,7 +27,7 @@ public class ShootGuy : MonoBehaviour
 
     public void shoot()
     {
-        Vector2 shootPoint = GameObject.Find(transform.gameObject.name.ToString() + "/ShotPoint").transform.position;
+        Vector2 shootPoint = GameObject.Find(transform.gameObject.name + "/ShotPoint").transform.position;
         disparo.TryGetComponent<ShootMove>(out ShootMove Direccion);
         // This writes the direction onto the prefab itself, so every later copy inherits it until
         // it is changed again.
