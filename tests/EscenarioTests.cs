@@ -1,4 +1,4 @@
-// Trabajos 17 a 19 en Nivel2: la pluma guia, la camara y el escenario, y la pausa con teclas. Jobs 17 to 19.
+// Nivel2: la pluma guia, la camara y el escenario, y la pausa con teclas. The guide marker, camera, scenery and pause keys.
 using UnityEngine;
 using Xunit;
 

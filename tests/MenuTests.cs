@@ -1,4 +1,4 @@
-// Trabajos 1 a 3: el menu, los ajustes de musica y sonido, y las muertes. Jobs 1 to 3.
+// El menu, los ajustes de musica y sonido, y las muertes. The menu, the music and sound settings, and the deaths.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// Trabajos 4 a 10: el nivel del Jugador. Jobs 4 to 10, the Jugador's level.
+// Nivel1: el nivel del Jugador. The Jugador's level.
 using UnityEngine;
 using Xunit;
 

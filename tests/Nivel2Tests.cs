@@ -1,4 +1,4 @@
-// Trabajos 11 a 16: el nivel de PlayerMove. Jobs 11 to 16, the PlayerMove level.
+// Nivel2: el nivel de PlayerMove. The PlayerMove level.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -3,7 +3,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using TMPro;
 using UnityEngine;
 using Xunit;
@@ -35,8 +34,4 @@ public abstract class Partida
     protected static Vector2 Velocidad(string nombre) => Objeto(nombre).GetComponent<Rigidbody2D>().velocity;
     protected static bool Activo(string nombre) => Objeto(nombre).activeInHierarchy;
     protected static string Escena => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
-
-    // Un campo privado de un script. A script's private field.
-    protected static object Campo<S>(string objeto, string campo) =>
-        typeof(S).GetField(campo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Objeto(objeto).GetComponent<S>());
 }
