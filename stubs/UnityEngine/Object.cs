@@ -19,9 +19,6 @@ namespace UnityEngine
             return copy;
         }
 
-        // With a parent, the copy keeps the original's position as its local position.
-        public static GameObject Instantiate(GameObject original, Transform parent) => Copy(original, parent, "(Clone)");
-
         // Copies the object, its children and its components with their field values into the scene.
         static GameObject Copy(GameObject original, Transform parent, string suffix)
         {
